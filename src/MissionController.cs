@@ -72,7 +72,7 @@ public class MissionController : MonoBehaviour {
 
 	}
 
-	void Start () {
+	public void Start () {
 		LoadFile();
 		// When several rifles are equiped, the last one wins. When none is, index 0 stays
 		// selected. primaryWeapon needs an entry for every rifle index, or the SetActive call
