@@ -19,9 +19,9 @@ public static class Scenes
 		["backMain"] = "Main1", ["main1"] = "Main1", ["frontMain"] = "Main2", ["main2"] = "Main2",
 		["levelMain"] = "LevelPanel", ["levelPanel"] = "LevelPanel",
 		["leftButton"] = "left", ["rightButton"] = "right",
-		["LevelController.loadingPanel"] = "missionPanel", ["loadingScript"] = "missionSelection",
+		["missionPanel"] = "missionSelection", ["LevelController.loadingPanel"] = "missionSelection", ["loadingScript"] = "missionSelection",
 		["weaponStoreInit"] = "weaponStore", ["weaponBuy"] = "weaponStore", ["weaponData"] = "weaponStore",
-		["PlayerSpawn.player"] = "playerPrefab", ["WeaponController.rifleEquiped"] = "shopRifleEquiped",
+		["WeaponController.rifleEquiped"] = "shopRifleEquiped",
 	};
 
 	// How many entries each array field gets: as many as the scripts index.
@@ -37,7 +37,7 @@ public static class Scenes
 
 	static readonly HashSet<string> startInactive = new HashSet<string> {
 		"LevelPanel", "chapter2", "chapter3", "left", "inAppLevel", "crossAd", "unlockWeapons", "unlockLevels", "goldBuy",
-		"missionPanel", "missionSelection", "loadingPanel", "LoadingCont", "weaponStore", "weaponBuyPanel",
+		"missionSelection", "loadingPanel", "LoadingCont", "weaponStore", "weaponBuyPanel",
 		"unlockWeapon", "permissionPanel", "primaryWeapon", "secondaryWeapon", "riflesModel", "ShotGunModels",
 		"rifleOwned", "shotGunOwned", "rifleUpgrade", "sniperUpgrade", "cashPanel", "goldPanel", "energyPanel",
 		"rewardedPanel", "particles", "RupgradePanel", "weaponUpgrade",
