@@ -107,7 +107,6 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		PlayerPrefs.SetInt ("LevelCount", 1);
 		UICamera.tag = "UICam";
 		levelNumber = PlayerPrefs.GetInt ("LevelCount");
 
@@ -412,7 +411,7 @@ public class GameController : MonoBehaviour
 		PlayerPrefs.SetInt ("EnemyKilled", 0);
 		totalEnemies = PlayerPrefs.GetInt ("TotalEnemies");
 		healthCount.text = PlayerPrefs.GetInt("health").ToString();
-		grenadeCount.text = PlayerPrefs.GetInt("grenade").ToString();
+		grenadeCount.text = PlayerPrefs.GetInt("gernade").ToString();
 		// These texts only describe the goals. The star rules actually applied are in
 		// winPanelScene and can differ from this text.
 		switch (levelNumber) {
@@ -1189,8 +1188,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{
-		// The display reads "gernade", the same key OnGernade decrements. Start fills it once from
-		// "grenade", and this line overwrites that on the first frame.
+		// The display reads "gernade", the same key OnGernade decrements.
 		grenadeCount.text = PlayerPrefs.GetInt("gernade").ToString();
 		Debug.Log (PlayerPrefs.GetFloat ("MouseS"));
 		// The slider value is written back every frame. This keeps the saved sensitivity equal to
@@ -1242,7 +1240,7 @@ public class GameController : MonoBehaviour
 			PlayerPrefs.SetInt ("health", PlayerPrefs.GetInt ("health") - 1);
 			healthInc = true;
 			healthCount.text = PlayerPrefs.GetInt("health").ToString();
-			health1 = true;
+			StartCoroutine (Waiter2 ());
 		}
 	}
 	/// <summary>
