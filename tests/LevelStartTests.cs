@@ -36,7 +36,7 @@ public class LevelStartTests
 	[Fact]
 	public void ASecondHealthPackWaitsTwoSeconds()
 	{
-		Play.Load(2, ("health", 3));
+		Play.Load(2, ("LevelCount", 1), ("health", 3));
 		GameController level = Scenes.Script<GameController>();
 
 		level.OnHealth();
