@@ -16,9 +16,9 @@ public static class Program
 
 	public static void Main()
 	{
-		foreach (KeyValuePair<int, Action> scene in new Dictionary<int, Action> { [0] = Scenes.Menu, [1] = Scenes.Loading, [2] = Scenes.Level })
+		foreach (Action builder in Scenes.Builders)
 		{
-			Engine.RegisterScene(scene.Key, () => { scene.Value(); before = Snapshot(); });
+			Engine.RegisterScene(Array.IndexOf(Scenes.Builders, builder), () => { builder(); before = Snapshot(); });
 		}
 		Application.LoadLevel(0);
 		Run(() => Engine.RunFrame(Scenes.Frame), "start");

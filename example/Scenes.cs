@@ -47,11 +47,15 @@ public static class Scenes
 
 	static Dictionary<string, GameObject> named;
 
+	/// <summary>The builder of each build index.</summary>
+	public static readonly Action[] Builders = { Menu, Loading, Level };
+
 	public static void Register()
 	{
-		Engine.RegisterScene(0, Menu);
-		Engine.RegisterScene(1, Loading);
-		Engine.RegisterScene(2, Level);
+		for (int index = 0; index < Builders.Length; index++)
+		{
+			Engine.RegisterScene(index, Builders[index]);
+		}
 	}
 
 	/// <summary>Build index 0: main menu, level select, briefing, both stores and the loading object.</summary>

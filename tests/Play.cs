@@ -32,7 +32,7 @@ static class Play
 		AudioListener.volume = 1;
 		Billing.Store.AnswerPaid(false);
 		Scenes.Register();
-		Action builder = new Action[] { Scenes.Menu, Scenes.Loading, Scenes.Level }[index];
+		Action builder = Scenes.Builders[index];
 		Engine.RegisterScene(index, () => { builder(); built?.Invoke(); });
 		Application.LoadLevel(index);
 		Engine.RunFrame(Scenes.Frame);
