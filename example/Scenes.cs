@@ -21,7 +21,7 @@ public static class Scenes
 		["leftButton"] = "left", ["rightButton"] = "right",
 		["missionPanel"] = "missionSelection", ["LevelController.loadingPanel"] = "missionSelection", ["loadingScript"] = "missionSelection",
 		["weaponStoreInit"] = "weaponStore", ["weaponBuy"] = "weaponStore", ["weaponData"] = "weaponStore",
-		["WeaponController.rifleEquiped"] = "shopRifleEquiped",
+		["WeaponController.rifleEquiped"] = "shopRifleEquiped", ["weaponUpgrade"] = "RupgradePanel",
 	};
 
 	// How many entries each array field gets: as many as the scripts index.
@@ -40,7 +40,7 @@ public static class Scenes
 		"missionSelection", "loadingPanel", "LoadingCont", "weaponStore", "weaponBuyPanel",
 		"unlockWeapon", "permissionPanel", "primaryWeapon", "secondaryWeapon", "riflesModel", "ShotGunModels",
 		"rifleOwned", "shotGunOwned", "rifleUpgrade", "sniperUpgrade", "cashPanel", "goldPanel", "energyPanel",
-		"rewardedPanel", "particles", "RupgradePanel", "weaponUpgrade",
+		"rewardedPanel", "particles", "RupgradePanel",
 		"winPanel", "pausePanell", "star1", "star2", "star3", "tapStart", "sensPanel", "rateU", "loadingText",
 		"spawner", "winSound", "web", "burstFire",
 	};

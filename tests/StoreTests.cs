@@ -112,6 +112,8 @@ public class StoreTests
 		Assert.Equal(2, PlayerPrefs.GetInt("Rifle"));
 		Assert.True(Play.On("RupgradePanel"));
 		shop.OnBackUpgrade();
+		Assert.False(Play.On("RupgradePanel"));
+		Assert.True(Play.On("weaponBuyPanel"));
 		shop.OnBackBuy();
 		Assert.False(Play.On("weaponBuyPanel"));
 		Assert.True(Play.On("Main1"));
