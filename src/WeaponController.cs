@@ -628,7 +628,6 @@ public class WeaponController : MonoBehaviour {
 			weaponBuyPanel.SetActive (false);
 		}
 		else{
-			cam.GetComponent<AudioSource>().PlayOneShot(clickSound);
 			weaponBuyPanel.SetActive (false);
 			main1.SetActive (true);
 			main2.SetActive (true);

@@ -295,9 +295,6 @@ public class WeaponData : MonoBehaviour {
 	{
 		string value = string.Empty;
 		if (PlayerPrefs.GetInt ("FirstXML") != 1) {
-			// The flag is set before the copy is written. From here on, every run takes the file
-			// branch below.
-			PlayerPrefs.SetInt ("FirstXML", 1);
 			TextAsset xmlfile = (TextAsset)Resources.Load ("Weapon", typeof(TextAsset));
 			XmlDocument xmldoc = new XmlDocument();
 
@@ -330,6 +327,9 @@ public class WeaponData : MonoBehaviour {
 				serializer.Serialize (file, weapons);
 				file.Close ();
 			}
+			// The flag is set once the copy is written. From here on, every run takes the file
+			// branch below.
+			PlayerPrefs.SetInt ("FirstXML", 1);
 			
 		} else {
 			// Reads the on-device copy. The file must exist at the path that persistentDataPath

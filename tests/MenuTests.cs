@@ -15,6 +15,17 @@ public class MenuTests
 		Assert.False(Play.On("weaponStore"));
 		Assert.True(File.Exists(Application.persistentDataPath + "/Weapons.xml"));
 		Assert.Equal("Rifle 1", Play.Text("gunName"));
+
+		// A first run whose copy cannot be written is a first run again at the next start.
+		string weapons = Application.persistentDataPath + "/Weapons.xml";
+		File.Delete(weapons);
+		Directory.CreateDirectory(weapons);
+		PlayerPrefs.SetInt("FirstXML", 0);
+		WeaponData store = Scenes.Script<WeaponData>();
+		Assert.Throws<System.UnauthorizedAccessException>(store.LoadFile);
+		Directory.Delete(weapons);
+		store.LoadFile();
+		Assert.True(File.Exists(weapons));
 	}
 
 	[Fact]
