@@ -53,7 +53,6 @@ public class MissionController : MonoBehaviour {
 	/// </summary>
 	public void LoadFile() // 파일로드 시작 
 	{
-		string theLine = string.Empty;
 		// 파일경로 + 파일명
 		string testpath = Application.persistentDataPath + "/Weapons.xml";
 

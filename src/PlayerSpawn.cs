@@ -9,6 +9,6 @@ public class PlayerSpawn : MonoBehaviour {
 	/// not kept, so nothing here can reach it later.
 	/// </summary>
 	void Start () {
-        GameObject playerSpawn = Instantiate(player, gameObject.transform.position, gameObject.transform.rotation);
+        Instantiate(player, gameObject.transform.position, gameObject.transform.rotation);
 	}
 }

@@ -360,12 +360,10 @@ public class WeaponData : MonoBehaviour {
 	{
 		string path = persistentDataPath + "/Weapons.xml";
 
-		string file = path;
-
 		XmlSerializer serializer =
 			new XmlSerializer (typeof (WeaponAbstract));
 
-		using (System.IO.TextWriter writer = new System.IO.StreamWriter (file, false, System.Text.Encoding.ASCII)) {
+		using (System.IO.TextWriter writer = new System.IO.StreamWriter (path, false, System.Text.Encoding.ASCII)) {
 			serializer.Serialize (writer, weapons);
 			writer.Close ();
 		}
