@@ -1124,12 +1124,12 @@ public class GameController : MonoBehaviour
 	{
 		yield return new WaitForSeconds (1f);
 		star3.SetActive (true);
-		StartCoroutine (waitListern ());
+		StartCoroutine (waitListener ());
 	}
 	/// <summary>
 	/// AudioListener.volume is global, and nothing here sets it back.
 	/// </summary>
-	IEnumerator waitListern()
+	IEnumerator waitListener()
 	{
 		yield return new WaitForSeconds (1f);
 		AudioListener.volume=0;
@@ -1223,8 +1223,8 @@ public class GameController : MonoBehaviour
 		}
 
 	}
-	int healther;
-	int totalStarsC1;
+	int itemCount;
+	int totalStars;
 
 	/// <summary>
 	/// Uses one health pack if any remain. A count of 0 returns with nothing changed. healthInc is
@@ -1233,8 +1233,8 @@ public class GameController : MonoBehaviour
 	public void OnHealth()
 	{
 		if (health1) {
-			healther = PlayerPrefs.GetInt ("health");
-			if (healther == 0) {
+			itemCount = PlayerPrefs.GetInt ("health");
+			if (itemCount == 0) {
 				return;
 			}
 			PlayerPrefs.SetInt ("health", PlayerPrefs.GetInt ("health") - 1);
@@ -1244,14 +1244,14 @@ public class GameController : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// healther is reused here for the grenade count. A count of 0 does nothing. Otherwise one
+	/// itemCount is reused here for the grenade count. A count of 0 does nothing. Otherwise one
 	/// grenade is used and the 2 second cooldown starts.
 	/// </summary>
 	public void OnGernade()
 	{
 		if (gernade1) {
-			healther = PlayerPrefs.GetInt ("gernade");
-			if (healther == 0) {
+			itemCount = PlayerPrefs.GetInt ("gernade");
+			if (itemCount == 0) {
 				return;
 			}
 			PlayerPrefs.SetInt ("gernade", PlayerPrefs.GetInt ("gernade") - 1);
@@ -1388,8 +1388,8 @@ public class GameController : MonoBehaviour
 		} else if (PlayerPrefs.GetInt ("LevelCount") < 20 && PlayerPrefs.GetInt ("LevelCount") >= 10) {
 			// Adds the 30 star flags for levels 1 to 10, each 0 or 1, so the total is 0 to 30. At
 			// least 22 is needed, for example 10 clears plus 12 bonus stars.
-			totalStarsC1 = PlayerPrefs.GetInt ("L1S1")+PlayerPrefs.GetInt ("L1S2")+PlayerPrefs.GetInt ("L1S3")+PlayerPrefs.GetInt ("L2S1")+PlayerPrefs.GetInt ("L2S2")+PlayerPrefs.GetInt ("L2S3")+PlayerPrefs.GetInt ("L3S1")+PlayerPrefs.GetInt ("L3S2")+PlayerPrefs.GetInt ("L3S3")+PlayerPrefs.GetInt ("L4S1")+PlayerPrefs.GetInt ("L4S2")+PlayerPrefs.GetInt ("L4S3")+PlayerPrefs.GetInt ("L5S1")+PlayerPrefs.GetInt ("L5S2")+PlayerPrefs.GetInt ("L5S3")+PlayerPrefs.GetInt ("L6S1")+PlayerPrefs.GetInt ("L6S2")+PlayerPrefs.GetInt ("L6S3")+PlayerPrefs.GetInt ("L7S1")+PlayerPrefs.GetInt ("L7S2")+PlayerPrefs.GetInt ("L7S3")+PlayerPrefs.GetInt ("L8S1")+PlayerPrefs.GetInt ("L8S2")+PlayerPrefs.GetInt ("L8S3")+PlayerPrefs.GetInt ("L9S1")+PlayerPrefs.GetInt ("L9S2")+PlayerPrefs.GetInt ("L9S3")+PlayerPrefs.GetInt ("L10S1")+PlayerPrefs.GetInt ("L10S2")+PlayerPrefs.GetInt ("L10S3");
-			if (totalStarsC1 >= 22) {
+			totalStars = PlayerPrefs.GetInt ("L1S1")+PlayerPrefs.GetInt ("L1S2")+PlayerPrefs.GetInt ("L1S3")+PlayerPrefs.GetInt ("L2S1")+PlayerPrefs.GetInt ("L2S2")+PlayerPrefs.GetInt ("L2S3")+PlayerPrefs.GetInt ("L3S1")+PlayerPrefs.GetInt ("L3S2")+PlayerPrefs.GetInt ("L3S3")+PlayerPrefs.GetInt ("L4S1")+PlayerPrefs.GetInt ("L4S2")+PlayerPrefs.GetInt ("L4S3")+PlayerPrefs.GetInt ("L5S1")+PlayerPrefs.GetInt ("L5S2")+PlayerPrefs.GetInt ("L5S3")+PlayerPrefs.GetInt ("L6S1")+PlayerPrefs.GetInt ("L6S2")+PlayerPrefs.GetInt ("L6S3")+PlayerPrefs.GetInt ("L7S1")+PlayerPrefs.GetInt ("L7S2")+PlayerPrefs.GetInt ("L7S3")+PlayerPrefs.GetInt ("L8S1")+PlayerPrefs.GetInt ("L8S2")+PlayerPrefs.GetInt ("L8S3")+PlayerPrefs.GetInt ("L9S1")+PlayerPrefs.GetInt ("L9S2")+PlayerPrefs.GetInt ("L9S3")+PlayerPrefs.GetInt ("L10S1")+PlayerPrefs.GetInt ("L10S2")+PlayerPrefs.GetInt ("L10S3");
+			if (totalStars >= 22) {
 				PlayerPrefs.SetInt ("InGame", 1);
 				PlayerPrefs.SetInt ("LevelCount", PlayerPrefs.GetInt ("LevelCount") + 1);
 			} else {
@@ -1397,8 +1397,8 @@ public class GameController : MonoBehaviour
 			}
 		} else if (PlayerPrefs.GetInt ("LevelCount") < 30 && PlayerPrefs.GetInt ("LevelCount") >= 20) {
 			// Same sum for levels 11 to 20, with a threshold of 23 out of 30.
-			totalStarsC1 = PlayerPrefs.GetInt ("L11S1")+PlayerPrefs.GetInt ("L11S2")+PlayerPrefs.GetInt ("L11S3")+PlayerPrefs.GetInt ("L12S1")+PlayerPrefs.GetInt ("L12S2")+PlayerPrefs.GetInt ("L12S3")+PlayerPrefs.GetInt ("L13S1")+PlayerPrefs.GetInt ("L13S2")+PlayerPrefs.GetInt ("L13S3")+PlayerPrefs.GetInt ("L14S1")+PlayerPrefs.GetInt ("L14S2")+PlayerPrefs.GetInt ("L14S3")+PlayerPrefs.GetInt ("L15S1")+PlayerPrefs.GetInt ("L15S2")+PlayerPrefs.GetInt ("L15S3")+PlayerPrefs.GetInt ("L16S1")+PlayerPrefs.GetInt ("L16S2")+PlayerPrefs.GetInt ("L16S3")+PlayerPrefs.GetInt ("L17S1")+PlayerPrefs.GetInt ("L17S2")+PlayerPrefs.GetInt ("L17S3")+PlayerPrefs.GetInt ("L18S1")+PlayerPrefs.GetInt ("L18S2")+PlayerPrefs.GetInt ("L18S3")+PlayerPrefs.GetInt ("L19S1")+PlayerPrefs.GetInt ("L19S2")+PlayerPrefs.GetInt ("L19S3")+PlayerPrefs.GetInt ("L20S1")+PlayerPrefs.GetInt ("L20S2")+PlayerPrefs.GetInt ("L20S3");
-			if (totalStarsC1 >= 23) {
+			totalStars = PlayerPrefs.GetInt ("L11S1")+PlayerPrefs.GetInt ("L11S2")+PlayerPrefs.GetInt ("L11S3")+PlayerPrefs.GetInt ("L12S1")+PlayerPrefs.GetInt ("L12S2")+PlayerPrefs.GetInt ("L12S3")+PlayerPrefs.GetInt ("L13S1")+PlayerPrefs.GetInt ("L13S2")+PlayerPrefs.GetInt ("L13S3")+PlayerPrefs.GetInt ("L14S1")+PlayerPrefs.GetInt ("L14S2")+PlayerPrefs.GetInt ("L14S3")+PlayerPrefs.GetInt ("L15S1")+PlayerPrefs.GetInt ("L15S2")+PlayerPrefs.GetInt ("L15S3")+PlayerPrefs.GetInt ("L16S1")+PlayerPrefs.GetInt ("L16S2")+PlayerPrefs.GetInt ("L16S3")+PlayerPrefs.GetInt ("L17S1")+PlayerPrefs.GetInt ("L17S2")+PlayerPrefs.GetInt ("L17S3")+PlayerPrefs.GetInt ("L18S1")+PlayerPrefs.GetInt ("L18S2")+PlayerPrefs.GetInt ("L18S3")+PlayerPrefs.GetInt ("L19S1")+PlayerPrefs.GetInt ("L19S2")+PlayerPrefs.GetInt ("L19S3")+PlayerPrefs.GetInt ("L20S1")+PlayerPrefs.GetInt ("L20S2")+PlayerPrefs.GetInt ("L20S3");
+			if (totalStars >= 23) {
 				PlayerPrefs.SetInt ("InGame", 1);
 				PlayerPrefs.SetInt ("LevelCount", PlayerPrefs.GetInt ("LevelCount") + 1);
 			} else {

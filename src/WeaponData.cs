@@ -335,12 +335,12 @@ public class WeaponData : MonoBehaviour {
 			// Reads the on-device copy. The file must exist at the path that persistentDataPath
 			// gives on this run.
 			string file = persistentDataPath + "/Weapons.xml";
-			var textAsset = System.IO.File.ReadAllText (file);
+			var fileText = System.IO.File.ReadAllText (file);
 			XmlSerializer serializer =
 				new XmlSerializer (typeof (WeaponAbstract));
 
 			using (MemoryStream memoryStream  =
-				new MemoryStream (UTF8Encoding.UTF8.GetBytes (textAsset))) {
+				new MemoryStream (UTF8Encoding.UTF8.GetBytes (fileText))) {
 					weapons =
 						(WeaponAbstract)serializer.Deserialize (memoryStream);
 
