@@ -54,9 +54,9 @@ public class MissionController : MonoBehaviour {
 	public void LoadFile() // 파일로드 시작 
 	{
 		// 파일경로 + 파일명
-		string testpath = Application.persistentDataPath + "/Weapons.xml";
+		string filePath = Application.persistentDataPath + "/Weapons.xml";
 
-		string fileText = File.ReadAllText(testpath);
+		string fileText = File.ReadAllText(filePath);
 
 		XmlSerializer serializer = new XmlSerializer(typeof(WeaponAbstract)); // 파일로드 전에 불러올 값의 타입의 클래스가 필요 string -> String 클래스 
 
